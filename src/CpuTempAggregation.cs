@@ -6,6 +6,7 @@ namespace ChromeboxFanControl
     /// <summary>
     /// How per-core CPU temperature readings are combined into a single value.
     /// </summary>
+    [JsonConverter(typeof(JsonStringEnumConverter))]
     public enum CpuTempAggregation
     {
         /// <summary>Average across every per-core temperature sensor.</summary>
