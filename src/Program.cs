@@ -20,8 +20,7 @@ namespace ChromeboxFanControl
         {
             ApplicationConfiguration.Initialize();
             // Resolve language BEFORE constructing any form.
-            var merged = AppConfig.LoadMerged();
-            var lang = merged.Language;
+            var lang = AppConfig.LoadMerged().Language;
             // An empty value or "auto" means follow the OS UI language.
             if (string.IsNullOrEmpty(lang) || lang.Equals("auto", StringComparison.OrdinalIgnoreCase))
             {
